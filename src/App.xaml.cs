@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace ICA
+{
+    public partial class App : System.Windows.Application
+    {
+    }
+}
