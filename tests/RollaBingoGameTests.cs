@@ -143,12 +143,16 @@ namespace ICA.Tests
             game.predict("playerwinbutton");
             Assert.True(game.PlayerCard.ToWin && !game.ComCard.ToWin);
 
-            // 2 to 7 score 1 to 6, and 12 down to 8 score 1 to 5: both cards score 21.
+            // 2 to 7 score 1 to 6, and 12 down to 8 score 1 to 5: both cards score 21, either
+            // way round.
             setValues(game.ComCard, 2, 3, 4, 5, 6, 7);
             setValues(game.PlayerCard, 12, 11, 10, 9, 8, 7);
             Assert.Equal("draw", game.calculateWinner());
+            setValues(game.ComCard, 12, 11, 10, 9, 8, 7);
+            setValues(game.PlayerCard, 2, 3, 4, 5, 6, 7);
+            Assert.Equal("draw", game.calculateWinner());
 
-            setValues(game.PlayerCard, 12, 11, 10, 9, 8, 6);
+            setValues(game.PlayerCard, 2, 3, 4, 5, 6, 8);
             Assert.Equal("comCard", game.calculateWinner());
 
             setValues(game.ComCard, 2, 3, 4, 5, 6, 12);
