@@ -17,6 +17,12 @@ namespace ICA
 
         int[] checkArray = new int[6];      //checkArray is used for checking values
 
+        public int[] CustomArray
+        {
+            get { return customArray; }
+            set { customArray = value; }
+        }
+
         public Window2()
         {
             // The defaults are six different values, so OK succeeds if no slider is moved.
