@@ -246,15 +246,15 @@ namespace ICA
 
         public static RollaBingoGame load(string s)
         {
-            FileStream readerFileStream = new FileStream(s, FileMode.Open, FileAccess.Read);
+            using (FileStream readerFileStream = new FileStream(s, FileMode.Open, FileAccess.Read))
+            {
+                DataContractSerializer serializer = new DataContractSerializer(typeof(RollaBingoGame), null, int.MaxValue, false, true, null);
 
-            DataContractSerializer serializer = new DataContractSerializer(typeof(RollaBingoGame), null, int.MaxValue, false, true, null);
+                // The loaded game's DoubleDice is a new object, separate from the getInstance one.
+                RollaBingoGame rb = (RollaBingoGame)serializer.ReadObject(readerFileStream);
 
-            // The loaded game's DoubleDice is a new object, separate from the getInstance one.
-            RollaBingoGame rb = (RollaBingoGame)serializer.ReadObject(readerFileStream);
-            readerFileStream.Close();
-
-            return rb;
+                return rb;
+            }
         }
 
         public void predict(string predict) //sets the "player predicted" value to true, the prediction mode, and whaever the player prediction also to true
