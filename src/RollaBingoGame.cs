@@ -251,9 +251,7 @@ namespace ICA
                 DataContractSerializer serializer = new DataContractSerializer(typeof(RollaBingoGame), null, int.MaxValue, false, true, null);
 
                 // The loaded game's DoubleDice is a new object, separate from the getInstance one.
-                RollaBingoGame rb = (RollaBingoGame)serializer.ReadObject(readerFileStream);
-
-                return rb;
+                return (RollaBingoGame)serializer.ReadObject(readerFileStream);
             }
         }
 
